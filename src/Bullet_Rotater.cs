@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Bullet_Rotater : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Turns 5 degrees per frame about local Z; spin rate follows frame rate.
+		base.gameObject.transform.Rotate(0f, 0f, -5f);
+	}
+}
