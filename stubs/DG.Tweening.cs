@@ -1,0 +1,2 @@
+// Stands in for the DOTween plugin's namespace: the scripts import it but call nothing of it.
+namespace DG.Tweening { }
