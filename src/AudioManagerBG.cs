@@ -44,11 +44,8 @@ public class AudioManagerBG : MonoBehaviour
     {
         audiosource.Play();
     }
-    /// <summary>
-    /// Stop, not Pause, so OnResume restarts the current clip from its beginning.
-    /// </summary>
     public void OnPause()
     {
-       audiosource.Stop();
+       audiosource.Pause();
     }
 }

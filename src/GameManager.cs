@@ -573,14 +573,15 @@ public class GameManager : MonoBehaviour
     public void LevelComplete()
     {
         aaai.Pause();
-        // The unlock runs before the once-only guard. It advances only when the played level is
-        // the highest unlocked one, so replaying older levels unlocks nothing.
-        if (PlayerPrefs.GetInt("LevelsUnlocked") == MenuManager.Level_num)
-        {
-            PlayerPrefs.SetInt("LevelsUnlocked", PlayerPrefs.GetInt("LevelsUnlocked") + 1);
-        }
         if (!isComp && !isFail)
         {
+            // The unlock runs inside the once-only guard, so a level that already failed unlocks
+            // nothing. It advances only when the played level is the highest unlocked one, so
+            // replaying older levels unlocks nothing.
+            if (PlayerPrefs.GetInt("LevelsUnlocked") == MenuManager.Level_num)
+            {
+                PlayerPrefs.SetInt("LevelsUnlocked", PlayerPrefs.GetInt("LevelsUnlocked") + 1);
+            }
             if (FPSInputController.zoo)
             {
                 GunMecanim._inst.Zoominupd();
