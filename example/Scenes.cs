@@ -134,9 +134,8 @@ public static class Scenes
             case 1:
                 game.jail = Add<Animator>("jail", root).gameObject;
                 game.Alarm1 = Add<Animator>("Alarm1", root).gameObject;
-                GameObject prisonerAt = Obj("Prisoner", root, true, -10, 30);
-                prisonerAt.AddComponent<Animator>();
-                PrisMoveMent prisoner = prisonerAt.AddComponent<PrisMoveMent>();
+                PrisMoveMent prisoner = Obj("Prisoner", root, true, -10, 30).AddComponent<PrisMoveMent>();
+                prisoner.gameObject.AddComponent<Animator>();
                 prisoner.MTV = new[] { Point(root, -10, 40), Point(root, -20, 45) };
                 prisoner.Speed = 5;
                 prisoner.Distance = 1;
@@ -226,12 +225,12 @@ public static class Scenes
                 break;
             case 18:
                 game.En18 = Obj("En18", root, true, -30, 55);
-                CarMov father = game.En18.AddComponent<CarMov>();
-                father.MTV = new[] { Point(root, -15, 55), Point(root, -5, 55) };
-                father.Speed = 10;
-                father.Distance = 1;
-                father.father = Row(root, n)[0];
-                father.father.SetActive(false);
+                CarMov drive = game.En18.AddComponent<CarMov>();
+                drive.MTV = new[] { Point(root, -15, 55), Point(root, -5, 55) };
+                drive.Speed = 10;
+                drive.Distance = 1;
+                drive.father = Row(root, n)[0];
+                drive.father.SetActive(false);
                 break;
             case 19:
                 game.Heli19 = Heli("Heli19", root, n);
