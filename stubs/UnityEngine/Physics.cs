@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             Vector3 d = direction.normalized;
-            foreach (Collider c in PlayerLoop.Colliders())
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
                 if (c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0)
                     continue;

@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.Advance();
-            Behaviour[] live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Behaviour>()).ToArray();
+            Behaviour[] live = Object.FindObjectsOfType<Behaviour>();
             foreach (Behaviour b in live)
                 if (!b.started && b.isActiveAndEnabled)
                 {
@@ -201,13 +201,10 @@ namespace UnityEngine
             };
         }
 
-        internal static Collider[] Colliders() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToArray();
-
         // Two colliders that have just come to overlap, one of them a trigger, tell both sides.
         static void Contacts()
         {
-            Collider[] all = Colliders();
+            Collider[] all = Object.FindObjectsOfType<Collider>();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Length; i++)
                 for (int j = i + 1; j < all.Length; j++)
@@ -216,15 +213,18 @@ namespace UnityEngine
                     if ((a.isTrigger || b.isTrigger) && Vector3.Distance(a.transform.position, b.transform.position) <= a.radius + b.radius
                         && now.Add((a, b)) && !contacts.Contains((a, b)))
                     {
-                        foreach (Behaviour x in a.gameObject.components.OfType<Behaviour>().ToArray())
-                            if (x)
-                                Send(x, "OnTriggerEnter", b);
-                        foreach (Behaviour x in b.gameObject.components.OfType<Behaviour>().ToArray())
-                            if (x)
-                                Send(x, "OnTriggerEnter", a);
+                        Enter(a, b);
+                        Enter(b, a);
                     }
                 }
             contacts = now;
+        }
+
+        static void Enter(Collider to, Collider other)
+        {
+            foreach (Behaviour x in to.gameObject.components.OfType<Behaviour>().ToArray())
+                if (x)
+                    Send(x, "OnTriggerEnter", other);
         }
 
         // Copies the object with its children and components; references into the copied
