@@ -42,7 +42,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Cut_scenes_hand_over_to_the_player_level_1_and_18_then_start_their_timers_level_19_flies_off_and_level_0_lands()
+    public void Cut_scenes_of_levels_1_18_19_and_0_hand_over_to_the_player_and_start_the_timer_the_helicopter_or_the_convoy()
     {
         GameManager game = Play.Level(1);
         Play.Until(() => game.ContinueScene);
@@ -86,6 +86,8 @@ public class LevelTests
         Assert.False(game.HeliCam.activeSelf);
         Assert.True(game.Convoi.GetComponent<SWS.splineMove>().enabled);
         Assert.True(game.Convoi.transform.position.z > 60);
+        Play.Until(() => game.isFail);
+        Assert.True(game.Convoi.transform.position.z > 98);
     }
 
     [Fact]
