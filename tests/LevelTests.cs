@@ -111,24 +111,21 @@ public class LevelTests
 
         PlayerPrefs.SetInt("UPgrade", 1);
         game.GameManagerUIFunc("Restart");
-        PlayerLoop.Run(2 * PlayerLoop.FrameLength);
+        Play.Loaded();
         Assert.NotSame(game, GameManager.instance);
         Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
         Assert.Equal(0, PlayerPrefs.GetInt("UPgrade"));
 
         PlayerPrefs.SetInt("Levelss", 2);
         GameManager.instance.GameManagerUIFunc("Next");
-        PlayerLoop.Run(2 * PlayerLoop.FrameLength);
+        Play.Loaded();
         MenuManager menu = MenuManager._instance;
         Assert.True(menu.LevelPanel.activeSelf);
         Assert.True(menu.LevelSe[2].activeSelf);
         Assert.False(menu.MainCanvas.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("isnext"));
 
-        menu.Level(0);
-        menu.StartMission();
-        PlayerLoop.Run(6.1f);
-        game = GameManager.instance;
+        game = Play.Mission(menu, 0);
         game.GameManagerUIFunc("GOO");
         Assert.False(game.tutorialPanal.activeSelf);
         game.GameManagerUIFunc("Menu");

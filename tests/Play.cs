@@ -10,12 +10,14 @@ using Xunit;
 // Plays the game's scenes as the example host does, on simulated time.
 static class Play
 {
-    // The scene loads at the end of one frame and starts in the next.
     public static void Load(int scene)
     {
         SceneManager.LoadScene(scene);
-        PlayerLoop.Run(2 * PlayerLoop.FrameLength);
+        Loaded();
     }
+
+    // The scene asked for loads at the end of one frame and starts in the next.
+    public static void Loaded() => PlayerLoop.Run(2 * PlayerLoop.FrameLength);
 
     // New progress holding the saved values, with the menu started on it.
     public static MenuManager Menu(params (string key, int value)[] saved)
@@ -29,9 +31,11 @@ static class Play
     }
 
     // The level unlocked, picked in the menu and its mission started, up to its instruction panel.
-    public static GameManager Mission(int level)
+    public static GameManager Mission(int level) => Mission(Menu(("LevelsUnlocked", level)), level);
+
+    // The level picked in this menu and its mission started.
+    public static GameManager Mission(MenuManager menu, int level)
     {
-        MenuManager menu = Menu(("LevelsUnlocked", level));
         menu.Level(level);
         menu.StartMission();
         PlayerLoop.Run(6.1f);

@@ -30,7 +30,7 @@ public class ShootingTests
         Assert.Equal(1, PlayerPrefs.GetInt("UPgrade"));
 
         game.GameManagerUIFunc("Restart");
-        PlayerLoop.Run(2 * PlayerLoop.FrameLength);
+        Play.Loaded();
         game = GameManager.instance;
         game.GameManagerUIFunc("OK");
         Play.Shoot("Enemy0/Head");
