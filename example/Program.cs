@@ -32,6 +32,11 @@ while (!quit && (line = Console.ReadLine()) != null)
         Console.WriteLine("active: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<GameObject>().Select(o => o.name)));
         foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
             Console.WriteLine(text.gameObject.name + "=" + text.text);
+        foreach (Image image in UnityEngine.Object.FindObjectsOfType<Image>())
+            Console.WriteLine(image.gameObject.name + "=" + image.sprite?.name);
+        foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !b.interactable))
+            Console.WriteLine(button.gameObject.name + " not interactable");
+        Console.WriteLine(("playing: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying).Select(a => a.gameObject.name + "=" + a.clip.name))).TrimEnd());
     }
     else if (line.Trim() == "prefs")
         Console.Write(File.Exists(PlayerPrefs.file) ? File.ReadAllText(PlayerPrefs.file) : "");

@@ -46,6 +46,8 @@ public static class Scenes
             button.AddComponent<LevelUnlock>();
         }
         menu.Sadss = Add<AudioSource>("Sadss");
+        menu.Sadss.clip = new AudioClip { name = "Sadss" };
+        menu.Sadss.playOnAwake = true;
         menu.Sads = Add<AudioSource>("Sads");
         menu.MSon = new Sprite { name = "MSon" };
         menu.Msoff = new Sprite { name = "Msoff" };
@@ -72,6 +74,7 @@ public static class Scenes
         game.ENV = Obj("ENV");
         game.Ms = Add<AudioSource>("Ms");
         game.aaai = Add<AudioSource>("aaai");
+        game.aaai.clip = new AudioClip { name = "aaai" };
         AudioManagerBG music = Add<AudioSource>("AudioManagerBG").gameObject.AddComponent<AudioManagerBG>();
         music.CutSceneMusic = new AudioClip { name = "CutSceneMusic" };
         music.DeadMusic = new AudioClip { name = "DeadMusic" };
@@ -350,7 +353,9 @@ public static class Scenes
     static GameObject Heli(string name, Transform root, int riders)
     {
         GameObject heli = Obj(name, root, true, 0, 80);
-        heli.AddComponent<AudioSource>();
+        AudioSource engine = heli.AddComponent<AudioSource>();
+        engine.clip = new AudioClip { name = "Engine" };
+        engine.playOnAwake = true;
         HeliMovement fly = heli.AddComponent<HeliMovement>();
         fly.MTV = new[] { Point(root, 0, 100, 20), Point(root, 0, 140, 40), Point(root, 0, 200, 60) };
         fly.Speed = 2;

@@ -68,12 +68,15 @@ public class LevelTests
 
         game = Play.Level(19);
         Play.Until(() => game.SceneHeli1);
+        AudioSource engine = game.Heli19.GetComponent<AudioSource>();
+        Assert.True(engine.isPlaying);
         Assert.False(game.isFail);
         PlayerLoop.Frame();
         Assert.True(game.Player.activeSelf);
         Assert.False(game.HeliCam1.activeSelf);
         Play.Until(() => game.isFail);
         Assert.Equal(2, game.Heli19.GetComponent<HeliMovement>().count);
+        Assert.False(engine.isPlaying);
 
         game = Play.Level(0);
         Assert.False(game.Player.activeSelf);

@@ -94,6 +94,7 @@ public class MenuTests
     {
         MenuManager menu = Play.Menu();
         StringWriter output = Play.Output();
+        Assert.True(menu.Sadss.isPlaying);
         menu.MainMenuFunc("Sound");
         Assert.Equal(menu.Msoff, menu.Sound_btn.sprite);
         Assert.False(menu.Sadss.isPlaying);

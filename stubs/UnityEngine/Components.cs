@@ -32,6 +32,7 @@ namespace UnityEngine
     {
         AudioClip current;
         public float time;
+        public bool playOnAwake;
         public bool isPlaying { get; private set; }
 
         public AudioClip clip
@@ -44,13 +45,20 @@ namespace UnityEngine
             }
         }
 
-        public void Play() => isPlaying = true;
+        // With no clip there is nothing to play.
+        public void Play() => isPlaying = current != null;
         public void Pause() => isPlaying = false;
 
         public void Stop()
         {
             isPlaying = false;
             time = 0;
+        }
+
+        void OnEnable()
+        {
+            if (playOnAwake)
+                Play();
         }
 
         void Update()
