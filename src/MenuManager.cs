@@ -307,7 +307,7 @@ public class MenuManager : MonoBehaviour {
         }
         else
         {
-            coins = PlayerPrefs.GetInt("Coins") + 200;
+            coins = PlayerPrefs.GetInt("Coins");
             PlayerPrefs.SetInt("Coins", coins);
 
             Cash12.text = PlayerPrefs.GetInt("Coins").ToString();

@@ -135,10 +135,15 @@ public class WayPoint_Script : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops every mode but keeps count, so a later start resumes at the same waypoint.
+    /// Stops every mode but keeps count, so a later start resumes at the same waypoint. A walking
+    /// or running mode clears its animator flag, as arrival does.
     /// </summary>
     public void EnemyPause()
     {
+        if (MoveToWards || MoveToWards3)
+            ani.SetBool("Walk", false);
+        if (MoveToWards2)
+            ani.SetBool("Run", false);
         MoveToWards = false;
         MoveToWards1 = false;
         MoveToWards2 =false;

@@ -131,7 +131,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void The_upgrade_spends_1200_coins_on_the_four_stats_or_gives_200_coins_and_clears_UPgrade_either_way()
+    public void The_upgrade_spends_1200_coins_on_the_four_stats_or_with_fewer_coins_spends_and_gives_nothing_and_clears_UPgrade_either_way()
     {
         MenuManager menu = Play.Menu(("Coins", 1500), ("UPgrade", 1));
         Assert.True(menu.UpGd.activeSelf);
@@ -145,13 +145,13 @@ public class MenuTests
 
         PlayerPrefs.SetInt("UPgrade", 1);
         menu.UpGRADEEE();
-        Assert.Equal(500, PlayerPrefs.GetInt("Coins"));
+        Assert.Equal(300, PlayerPrefs.GetInt("Coins"));
         Assert.Equal(15, PlayerPrefs.GetFloat("DamageSlider_V"));
         Assert.Equal(0, PlayerPrefs.GetInt("UPgrade"));
         Play.Load(1);
         Assert.True(MenuManager._instance.StartMis.activeSelf);
         Assert.False(MenuManager._instance.UpGd.activeSelf);
-        Assert.Equal("500", MenuManager._instance.Cash12.text);
+        Assert.Equal("300", MenuManager._instance.Cash12.text);
     }
 
     [Fact]
