@@ -95,10 +95,10 @@ public class Bullet_Camera_Script : MonoBehaviour
         // Cancels any pending Second_Move, Third_Move and Final steps, including Final's
         // time-scale reset.
         StopAllCoroutines();
-        GameObject Cam = GameObject.FindGameObjectWithTag("Bullet_Canvas");
-        if (Cam)
+        GameObject canvas = GameObject.FindGameObjectWithTag("Bullet_Canvas");
+        if (canvas)
         {
-            Cam.gameObject.SetActive(false);
+            canvas.SetActive(false);
         }
         T = 3f;
         Size_Chk = false;
