@@ -231,10 +231,10 @@ public class EnemyAi : MonoBehaviour
     {
         Ok = true;
         // Every entry in Eenmy needs an Animator. Obj replaces its controller before Die is set.
-        foreach (GameObject col in Eenmy)
+        foreach (GameObject enemy in Eenmy)
         {
-            col.GetComponent<Animator>().runtimeAnimatorController = Obj as RuntimeAnimatorController;
-            col.GetComponent<Animator>().SetBool("Die", true);
+            enemy.GetComponent<Animator>().runtimeAnimatorController = Obj;
+            enemy.GetComponent<Animator>().SetBool("Die", true);
         }
 
     }
