@@ -11,7 +11,7 @@ public class EnemyAi : MonoBehaviour
     public GameObject[] Eenmy;
     bool IsAlert;
     bool die;
-    bool Ok;
+    bool BarrelBlown;
     public bool Bird;
     public bool Loin;
     bool RightHit;
@@ -59,13 +59,13 @@ public class EnemyAi : MonoBehaviour
         {
             CancelInvoke("dead");
             IsAlert = false;
-            // On level 17, after KillBarralEnmy has set Ok, this sets ba, which makes each later
-            // kill count four.
-            if (GameManager.instance.Levelno == 17 && Ok)
+            // On level 17, after KillBarralEnmy has set BarrelBlown, this sets ba, which makes each
+            // later kill count four.
+            if (GameManager.instance.Levelno == 17 && BarrelBlown)
             {
                 EnemyManager.inst.ba = true;
             }
-            if (GameManager.instance.Levelno == 17 && !Ok)
+            if (GameManager.instance.Levelno == 17 && !BarrelBlown)
             {
             }
 
@@ -229,7 +229,7 @@ public class EnemyAi : MonoBehaviour
 
     public void KillBarralEnmy()
     {
-        Ok = true;
+        BarrelBlown = true;
         // Every entry in Eenmy needs an Animator. Obj replaces its controller before Die is set.
         foreach (GameObject enemy in Eenmy)
         {
