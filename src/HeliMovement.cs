@@ -4,7 +4,7 @@ public class HeliMovement : MonoBehaviour
 {
     public static HeliMovement _inst;
     private bool HeliMove;
-    private bool seee;
+    private bool FaceWaypoint;
     private bool HeliMove1;
     public Transform[] MTV;
     public Transform MvTo;
@@ -12,7 +12,7 @@ public class HeliMovement : MonoBehaviour
     public float Speed;
     public int count;
 
-    AudioSource ai;
+    AudioSource audiosource;
 
     private void Awake()
     {
@@ -21,7 +21,7 @@ public class HeliMovement : MonoBehaviour
     }
     void Start()
     {
-        ai = GetComponent<AudioSource>();
+        audiosource = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -30,7 +30,7 @@ public class HeliMovement : MonoBehaviour
         if (HeliMove == true)
         {
             transform.position = Vector3.MoveTowards(transform.position, MTV[count].transform.position, Time.deltaTime * Speed);
-            if (seee == true)
+            if (FaceWaypoint == true)
             {
                 transform.LookAt(MTV[count]);
             }
@@ -45,12 +45,12 @@ public class HeliMovement : MonoBehaviour
                 // Facing starts only once the third waypoint is the target.
                 if (count == 2)
                 {
-                    seee = true;
+                    FaceWaypoint = true;
                 }
             }
             else if (Vector3.Distance(transform.position, MTV[count].transform.position) <= Distance && count == (MTV.Length - 1))
             {
-                ai.Pause();
+                audiosource.Pause();
 
                 // Clearing the flag ends this branch so LevelFailed runs once.
                 HeliMove = false;
