@@ -24,7 +24,7 @@ public class MenuManager : MonoBehaviour {
     public Text DamText, CriText, RelText, RanText;
     public float DaFl, CrFl, ReFl, RaFl;
 
-    bool sound1 = true;
+    bool soundOn = true;
     public GameObject StartMis, UpGd;
     public GameObject sti1;
     public Text Cash12;
@@ -145,16 +145,16 @@ public class MenuManager : MonoBehaviour {
         {
             // Only the music source Sadss is toggled, so the click source Sads keeps playing. The
             // state is not saved and starts as on with each load.
-            if (sound1)
+            if (soundOn)
             {
                 Sound_btn.sprite = Msoff;
                 Sadss.Stop();
-                sound1 = false;
+                soundOn = false;
             }
             else
             {
                 Sound_btn.sprite = MSon;
-                sound1 = true;
+                soundOn = true;
                 Sadss.Play();
             }
         }
