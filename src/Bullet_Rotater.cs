@@ -9,6 +9,6 @@ public class Bullet_Rotater : MonoBehaviour
 	private void Update()
 	{
 		// Turns 5 degrees per frame about local Z; spin rate follows frame rate.
-		base.gameObject.transform.Rotate(0f, 0f, -5f);
+		gameObject.transform.Rotate(0f, 0f, -5f);
 	}
 }
